@@ -1,0 +1,14 @@
+namespace Obsalin
+{
+    public class ExchangeandmartCoUkUser
+    {
+        // Fields
+        private ExchangeandmartCoUkUserData mData;
+
+        public ExchangeandmartCoUkUserData data
+        {
+            get => mData;
+            set => mData = value;
+        }
+    }
+}
