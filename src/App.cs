@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Obsalin
+{
+    public static class App
+    {
+        /// <summary>The open forms that show translated texts.</summary>
+        public static List<Form> TranslateForms = new List<Form>();
+
+        public static void Debug(string message, string source)
+        {
+            Console.WriteLine(source + ": " + message);
+        }
+    }
+}
