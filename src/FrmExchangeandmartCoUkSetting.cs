@@ -88,6 +88,17 @@ namespace Obsalin
 
 		private void btnOK_Click(object sender, EventArgs e)
 		{
+			foreach (var box in new[] { IntervalListMin, IntervalListMax, IntervalNextPageMin, IntervalNextPageMax, IntervalDetailMin, IntervalDetailMax })
+			{
+				if (!int.TryParse(box.Text, out _))
+				{
+					MessageBox.Show(this, BaseConfig<TranslationText>.Current.IntervalNotNumber, this.Text);
+					Tab1.SelectedTab = TabOptions;
+					box.Focus();
+					this.DialogResult = DialogResult.None;
+					return;
+				}
+			}
 			var index = 0;
 			try
 			{
@@ -127,7 +138,7 @@ namespace Obsalin
 				{
 					this.FilterUrls.Text = 
 						StringHelper.Left(this.FilterUrls.Text, 
-						this.FilterUrls.Text.Length - 1);
+						this.FilterUrls.Text.Length - (StringHelper.Right(s, 2) == "\r\n" ? 2 : 1));
 				}
 				index = 3;
 				Session.Cfg.Username = 
@@ -150,7 +161,7 @@ namespace Obsalin
 					Convert.ToInt32(this.IntervalDetailMax.Text);
 				Session.Cfg.FilterUrls = 
 					this.FilterUrls.Text;
-				Session.LastUpdate = DateTime.Now;
+				Session.LastUpdate = DateTime.UtcNow;
 			}
 			catch (Exception ex)
 			{

@@ -18,5 +18,6 @@ namespace Obsalin
         public string FilterBlockedUrls { get; set; } = "Blocked URLs, one a line";
         public string ResetDefault { get; set; } = "Reset default";
         public string PhoneInitial { get; set; } = "Phone initials, separated by \"，\"";
+        public string IntervalNotNumber { get; set; } = "Each interval must be a whole number of seconds.";
     }
 }

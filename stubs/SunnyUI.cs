@@ -4,10 +4,24 @@ using System.Windows.Forms;
 
 namespace Sunny.UI
 {
-    /// <summary>A dialog whose OK button closes it with DialogResult.OK.</summary>
+    /// <summary>A dialog whose OK button closes it with DialogResult.OK, unless a Click handler sets DialogResult back to None.</summary>
     public class UIEditForm : Form
     {
-        protected Button btnOK = new Button { Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+        protected Button btnOK = new OkButton { Text = "OK", Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+
+        // Mono closes a modal form as soon as its DialogResult is set, so the result is kept here until the Click handlers have run.
+        public new DialogResult DialogResult { get; set; }
+
+        class OkButton : Button
+        {
+            protected override void OnClick(System.EventArgs e)
+            {
+                var form = (UIEditForm)FindForm();
+                form.DialogResult = DialogResult.OK;
+                base.OnClick(e);
+                ((Form)form).DialogResult = form.DialogResult;
+            }
+        }
 
         public UIEditForm()
         {

@@ -98,27 +98,27 @@ public class WindowTests
     }
 
     [Fact]
-    public void OkWithAnIntervalThatIsNotANumberGoesToDebug()
+    public void OkWithAnIntervalThatIsNotANumberShowsAnErrorAndStoresNothing()
     {
-        var console = Console.Out;
-        var output = new StringWriter();
-        Console.SetOut(output);
-        try
+        using (var main = Start(false))
         {
-            using (var main = Start(false))
+            string shown = null;
+            Options(main, d =>
             {
-                Options(main, d =>
+                F<Control>(d, "Username").Text = "dealer";
+                F<Control>(d, "IntervalListMax").Text = "x";
+                d.BeginInvoke((Action)(() =>
                 {
-                    F<Control>(d, "IntervalListMax").Text = "x";
-                    d.AcceptButton.PerformClick();
-                });
-                Assert.Equal(5, main.Session.Cfg.IntervalListMax);
-            }
-            Assert.Contains("btnOK_Click", output.ToString());
-        }
-        finally
-        {
-            Console.SetOut(console);
+                    var box = Application.OpenForms.Cast<Form>().Last();
+                    shown = box == d ? null : box.Text;
+                    box.Close();
+                }));
+                d.AcceptButton.PerformClick();
+                Assert.Equal(DialogResult.None, ((Form)d).DialogResult);
+            });
+            Assert.Equal(TranslationText.Current.Options, shown);
+            Assert.Equal("", main.Session.Cfg.Username);
+            Assert.Equal(5, main.Session.Cfg.IntervalListMax);
         }
     }
 
