@@ -10,7 +10,7 @@ namespace Obsalin
 	{
 		private AppSession Session;
 
-		private bool SdhInit = false;
+		private bool IsLoaded = false;
 
 		private IContainer components = null;
 		private UITabControl Tab1;
@@ -63,13 +63,13 @@ namespace Obsalin
 		{
 			Session.Cfg.PhoneFormat = 
 				this.PhoneFormat.Text;
-			if(SdhInit)	SetFilterPhoneInitial();
+			if(IsLoaded)	SetFilterPhoneInitial();
 		}
 
 		private void FrmExchangeandmartCoUkSetting_Load(object sender, EventArgs e)
 		{
 			this.SetCfg(Session.Cfg);
-			SdhInit = true;
+			IsLoaded = true;
 			SetFilterPhoneInitial();
 		}
 
@@ -171,7 +171,7 @@ namespace Obsalin
 
 		private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
 		{
-			if(SdhInit)	SetFilterPhoneInitial();
+			if(IsLoaded)	SetFilterPhoneInitial();
 		}
 
 		public void SetCfg(AppSettings cfg)
