@@ -70,7 +70,7 @@ namespace Obsalin
             }
         }
 
-        private void AxScrapingHandler()
+        private void OnScrapingEnded()
         {
             Session.IsStopScroll = true;
             Session.IsProcessing = false;
@@ -135,7 +135,7 @@ namespace Obsalin
                     Thread.Sleep(20);
                 } while (i < targets.Count - 1 && DateTime.Now < end && Session.IsProcessing);
             }
-            AxScrapingHandler();
+            OnScrapingEnded();
         }
 
         /// <summary>
