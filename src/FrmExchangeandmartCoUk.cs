@@ -65,8 +65,7 @@ namespace Obsalin
         {
             if (!string.IsNullOrEmpty(Session.Cfg.FilterUrls))
             {
-                var tlist = Session.Cfg.FilterUrls.Split(new[] { "\r\n" }, StringSplitOptions.None);
-                Browser.InitFilterUrl(tlist, CoreWebView2WebResourceContext.All);
+                Browser.InitFilterUrl(Session.Cfg.FilterUrls.Split(new[] { "\r\n" }, StringSplitOptions.None), CoreWebView2WebResourceContext.All);
             }
         }
 

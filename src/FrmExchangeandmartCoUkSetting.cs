@@ -75,8 +75,7 @@ namespace Obsalin
 
 		private void BtnReset_Click(object sender, EventArgs e)
 		{
-			var s = new AppSettings();
-			this.SetCfg(s);
+			this.SetCfg(new AppSettings());
 		}
 
 		private void IsSaveOnlyHasPhone_CheckedChanged(object sender, EventArgs e)
@@ -236,9 +235,8 @@ namespace Obsalin
 					var m = StringHelper.GetBetween(this.PhoneFormat.Text, "发送到电话分（", @"》");
 					if (!string.IsNullOrEmpty(this.FilterPhoneInitial.Text))
 					{
-						var t = this.FilterPhoneInitial.Text.Split(@"，");
 						var lst = new List<string>();
-						foreach (var f in t)
+						foreach (var f in this.FilterPhoneInitial.Text.Split(@"，"))
 						{
 							lst.Add(m + f + "；");
 						}
