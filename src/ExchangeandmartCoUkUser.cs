@@ -2,7 +2,6 @@ namespace Obsalin
 {
     public class ExchangeandmartCoUkUser
     {
-        // Fields
         private ExchangeandmartCoUkUserData mData;
 
         public ExchangeandmartCoUkUserData data

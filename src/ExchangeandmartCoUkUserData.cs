@@ -2,7 +2,6 @@ namespace Obsalin
 {
     public class ExchangeandmartCoUkUserData
     {
-        // Fields
         private string mAbout;
         private bool mAnonymous;
         private bool mHasPhone;

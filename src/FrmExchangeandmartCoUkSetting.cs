@@ -249,7 +249,7 @@ namespace Obsalin
 				App.Debug("错误:" + ex.Message, "SetFilterPhoneInitial");
 			}
 
-			this.FilterPhoneInitialInfo.Text = s + "\x0a" + BaseConfig<TranslationText>.Current.PhoneInitial;
+			this.FilterPhoneInitialInfo.Text = s + "\n" + BaseConfig<TranslationText>.Current.PhoneInitial;
 		}
 
 		protected override void Dispose(bool disposing)
